@@ -1,0 +1,21 @@
+using UnityEngine;
+using DG.Tweening;
+public class CloseSpawn : MonoBehaviour
+{
+
+    public Spawn spawn;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.tag=="Player")
+        {
+            spawn.enabled = false;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class EnemyAttack : MonoBehaviour {
+
+    public int attack = 10;
+    public float attackTime = 1;
+    float timer = 0;
+    Animator anim;
+    EaemyHealth health;
+    PlayerHealth playerHealth;
+    // Use this for initialization
+    void Start () {
+        anim = GetComponent<Animator>();
+        health = GetComponent<EaemyHealth>();
+        playerHealth = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
+    }
+    void Update()
+    {
+        if (playerHealth.presenthp <= 0)
+        {
+            anim.SetBool("IsAttack", false);
+            GetComponent<SphereCollider>().enabled = false;
+
+        }
+    }
+    /// <summary>
+    /// Attack player
+    /// </summary>
+    /// <param name="other"></param>
+    public void OnTriggerStay(Collider other)
+    {
+        if (other.tag=="Player"&&health.Hp>0)
+        {
+            anim.SetBool("IsAttack",true);
+            timer += Time.deltaTime;
+            if (timer >= attackTime)
+            {
+
+                timer = timer - attackTime;
+                other.GetComponent<PlayerHealth>().beDamage(attack);
+            }
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        anim.SetBool("IsAttack",false);
+    }
+
+
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using DG.Tweening;
+public class MineScripts : MonoBehaviour
+{
+    public GameObject particle;
+
+    // Use this for initialization
+    void Start()
+    {
+        Destroy(this.gameObject, 15f);
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        Destroy(this.gameObject);
+    }
+    private void OnTriggerEnter(Collider e)
+    {
+        if(e.gameObject.tag == "Enemy")
+        {
+            GameObject obj = Instantiate(particle, transform.position, transform.rotation);
+            obj.GetComponent<ParticleSystem>().Play();
+            Destroy(obj, 2);
+            Collider[] cols = Physics.OverlapSphere(transform.position, 6f);
+            foreach (Collider hit in cols)
+            {
+                if (hit.gameObject.tag == "Player" || hit.gameObject.tag == "Mine")
+                    continue;
+                Rigidbody rig = hit.GetComponent<Rigidbody>();
+                if (rig != null)
+                    rig.AddExplosionForce(800f, transform.position, 60f); 
+                if (hit.transform.GetComponent<EaemyHealth>() != null)
+                    hit.transform.GetComponent<EaemyHealth>().BeDamage(150,new Vector3(0,0,0));
+            }
+
+            Destroy(this.gameObject);
+        }
+    }
+}
