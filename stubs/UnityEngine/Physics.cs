@@ -76,9 +76,12 @@ namespace UnityEngine {
 				if ((layerMask & 1 << c.gameObject.layer) == 0 || c.Distance(ray.origin) == 0) continue;
 				float near = 0, far = maxDistance;
 				for (int i = 0; i < 3; i++) {
-					float o = ray.origin[i], d = ray.direction[i], a = (c.min[i] - o) / d, b = (c.max[i] - o) / d;
-					if (d == 0 && (o < c.min[i] || o > c.max[i])) near = float.PositiveInfinity;
-					if (d == 0) continue;
+					float o = ray.origin[i], d = ray.direction[i];
+					if (d == 0) {
+						if (o < c.min[i] || o > c.max[i]) near = float.PositiveInfinity;
+						continue;
+					}
+					float a = (c.min[i] - o) / d, b = (c.max[i] - o) / d;
 					near = Math.Max(near, Math.Min(a, b));
 					far = Math.Min(far, Math.Max(a, b));
 				}
