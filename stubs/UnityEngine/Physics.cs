@@ -10,12 +10,16 @@ namespace UnityEngine {
 		internal Vector3 min => transform.position - box * 0.5f;
 		internal Vector3 max => transform.position + box * 0.5f;
 
-		internal bool Overlaps(Collider other) => Enumerable.Range(0, 3).All(i => min[i] <= other.max[i] && other.min[i] <= max[i]);
+		internal bool Overlaps(Collider other) {
+			Vector3 lo = min, hi = max, otherLo = other.min, otherHi = other.max;
+			return Enumerable.Range(0, 3).All(i => lo[i] <= otherHi[i] && otherLo[i] <= hi[i]);
+		}
 
 		internal float Distance(Vector3 p) {
+			Vector3 lo = min, hi = max;
 			float sum = 0;
 			for (int i = 0; i < 3; i++) {
-				float d = Math.Max(0, Math.Max(min[i] - p[i], p[i] - max[i]));
+				float d = Math.Max(0, Math.Max(lo[i] - p[i], p[i] - hi[i]));
 				sum += d * d;
 			}
 			return (float)Math.Sqrt(sum);
