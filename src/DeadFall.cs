@@ -14,6 +14,7 @@ public class DeadFall : MonoBehaviour {
     {
         if (anim.GetBool("IsDeath"))
         {
+            enabled = false;
             int a = Random.Range(0, 299);
 
             if (a == 0)

@@ -19,6 +19,7 @@ public class EndlessManager : MonoBehaviour {
     }
     void ACC()
     {
+        if (spawnTime <= 1) return;
         spawnTime -= 0.01f;
     }
 

@@ -18,6 +18,7 @@ public class JszManager : MonoBehaviour {
     }
     void ACC()
     {
+        if (spawnTime <= 1) return;
         spawnTime -= 0.01f;
     }
 

@@ -4,6 +4,7 @@ public class NextScene : MonoBehaviour {
 
     private void OnTriggerEnter(Collider other)
     {
+        if (other.tag != "Player") return;
         SceneManager.LoadScene(3);
     }
 }

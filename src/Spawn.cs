@@ -15,6 +15,7 @@ public class Spawn : MonoBehaviour {
     }
     void ACC()
     {
+        if (spawnTime <= 1) return;
         spawnTime -= 0.01f;
     }
 

@@ -7,11 +7,12 @@ public class VictoryGames : MonoBehaviour {
     public Text VictoryText;
 
     /// <summary>
-    /// 当物体触发终点时会显示victory
+    /// 当玩家触发终点时会显示victory
     /// </summary>
     /// <param name="other"></param>
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag != "Player") return;
         VictoryText.enabled = true;
         Invoke("LoadScene", 3);
     }

@@ -109,6 +109,25 @@ public class EnemyTests : GameTest {
 	}
 
 	[Fact]
+	public void WavesComeAtMostOnceASecondHoweverLongTheGameRuns() {
+		Scenes.Make<Text>("Hint");
+		Spawn spawn = Trigger<Spawn>(Vector3.zero);
+		EndlessManager endless = Scenes.Make<EndlessManager>("EndlessManager");
+		JszManager saviour = Scenes.Make<JszManager>("JszManager");
+		spawn.SpawnPoint = endless.SpawnPoint = saviour.SpawnPoint = new[] { Scenes.Make("Point").transform };
+		spawn.Enemy = endless.Enemy = saviour.Enemy = new[] { Prefab() };
+		GameObject player = Scenes.Make<BoxCollider>("Player").gameObject;
+		player.tag = "Player";
+		Engine.Step();
+		player.transform.position = new Vector3(10, 0, 0);
+		Click(new Vector3(640, 500, 0));
+		Engine.Run(600);
+		int before = GameObject.FindGameObjectsWithTag("Enemy").Length;
+		Engine.Run(10);
+		Assert.InRange(GameObject.FindGameObjectsWithTag("Enemy").Length - before, 27, 33);
+	}
+
+	[Fact]
 	public void PoolHandsOutIdleEnemiesInTurnAndGrowsUnlessLocked() {
 		EnemyPool pool = Scenes.Make<EnemyPool>("Pool");
 		pool.enemyObj = new[] { Prefab() };

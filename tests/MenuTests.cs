@@ -93,22 +93,38 @@ public class MenuTests : GameTest {
 		Text text = Scenes.Make<Text>("Victory");
 		text.enabled = false;
 		Trigger<VictoryGames>(Vector3.zero).VictoryText = text;
-		Scenes.Make<BoxCollider>("Player");
-		Engine.Step();
+		Enter("Enemy");
+		Assert.False(text.enabled);
+		Enter("Player");
 		Assert.True(text.enabled);
 		Engine.Run(3.1f);
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
 		Trigger<NextScene>(Vector3.zero);
-		Scenes.Make<BoxCollider>("Player");
-		Engine.Step();
+		Enter("Enemy");
+		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+		Enter("Player");
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+		// The boss's drop is rolled once when it dies: seed 1 rolls 74, seed 146 rolls 0.
 		UnityEngine.Random.InitState(1);
-		Animator boss = Scenes.Make<Animator>("Boss");
-		boss.SetBool("IsDeath", true);
-		boss.gameObject.AddComponent<DeadFall>().VictoryText = text;
-		for (int i = 0; i < 3000 && text.text == ""; i++) Engine.Step();
+		Boss().VictoryText = text;
+		Engine.Run(60);
+		Assert.Equal("", text.text);
+		UnityEngine.Random.InitState(146);
+		Boss().VictoryText = text;
+		Engine.Step();
 		Assert.Equal("掉落神器，获得游戏胜利", text.text);
 		Engine.Run(3.1f);
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+	}
+
+	static void Enter(string tag) {
+		Scenes.Make<BoxCollider>(tag).gameObject.tag = tag;
+		Engine.Step();
+	}
+
+	static DeadFall Boss() {
+		Animator boss = Scenes.Make<Animator>("Boss");
+		boss.SetBool("IsDeath", true);
+		return boss.gameObject.AddComponent<DeadFall>();
 	}
 }
