@@ -67,8 +67,7 @@ public class EnemyTests : GameTest {
 		spawn.SpawnPoint = new[] { Scenes.Make("Point").transform };
 		spawn.Enemy = new[] { Prefab() };
 		Trigger<CloseSpawn>(new Vector3(20, 0, 0)).spawn = spawn;
-		GameObject player = Scenes.Make<BoxCollider>("Player").gameObject;
-		player.tag = "Player";
+		GameObject player = Tagged("Player");
 		Engine.Run(5);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
 		player.transform.position = new Vector3(10, 0, 0);
@@ -116,8 +115,7 @@ public class EnemyTests : GameTest {
 		JszManager saviour = Scenes.Make<JszManager>("JszManager");
 		spawn.SpawnPoint = endless.SpawnPoint = saviour.SpawnPoint = new[] { Scenes.Make("Point").transform };
 		spawn.Enemy = endless.Enemy = saviour.Enemy = new[] { Prefab() };
-		GameObject player = Scenes.Make<BoxCollider>("Player").gameObject;
-		player.tag = "Player";
+		GameObject player = Tagged("Player");
 		Engine.Step();
 		player.transform.position = new Vector3(10, 0, 0);
 		Click(new Vector3(640, 500, 0));

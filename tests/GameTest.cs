@@ -28,6 +28,12 @@ public abstract class GameTest {
 		return enemy;
 	}
 
+	protected static GameObject Tagged(string tag) {
+		GameObject body = Scenes.Make<BoxCollider>(tag).gameObject;
+		body.tag = tag;
+		return body;
+	}
+
 	protected static T Trigger<T>(Vector3 at) where T : Component, new() {
 		BoxCollider box = Scenes.Make<BoxCollider>(typeof(T).Name);
 		box.isTrigger = true;

@@ -118,7 +118,7 @@ public class MenuTests : GameTest {
 	}
 
 	static void Enter(string tag) {
-		Scenes.Make<BoxCollider>(tag).gameObject.tag = tag;
+		Tagged(tag);
 		Engine.Step();
 	}
 
