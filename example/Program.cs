@@ -53,7 +53,7 @@ public static class Program {
 			scene = SceneManager.GetActiveScene().name;
 			Text hint = GameObject.Find("Hint")?.GetComponent<Text>();
 			PlayerHealth player = GameObject.FindWithTag("Player")?.GetComponent<PlayerHealth>();
-			int alive = GameObject.FindGameObjectsWithTag("Enemy").Count(e => e.GetComponent<EaemyHealth>().presenthp > 0);
+			int alive = GameObject.FindGameObjectsWithTag("Enemy").Count(e => e.GetComponent<EnemyHealth>().presenthp > 0);
 			Console.WriteLine($"{Time.time,4:0}s  scene {scene,-7} hint: {(hint != null && hint.enabled ? hint.text : "-")}  HP: {player?.presenthp}  score: {AddScore.Instance?.Score}  enemies: {alive}");
 		}
 	}

@@ -125,7 +125,7 @@ public static class Scenes {
 		item.AddComponent<BoxCollider>().isTrigger = true;
 		item.AddComponent<TriggerItem>();
 		item.SetActive(false);
-		enemy.AddComponent<EaemyHealth>().DropItem = item;
+		enemy.AddComponent<EnemyHealth>().DropItem = item;
 		enemy.AddComponent<EnemyAttack>();
 		Make<ParticleSystem>("HitParticle", enemy.transform);
 		Bar("Slider", Make("Canvas", enemy.transform).transform);

@@ -6,12 +6,12 @@ public class EnemyAttack : MonoBehaviour {
     public float attackTime = 1;
     float timer = 0;
     Animator anim;
-    EaemyHealth health;
+    EnemyHealth health;
     PlayerHealth playerHealth;
     // Use this for initialization
     void Start () {
         anim = GetComponent<Animator>();
-        health = GetComponent<EaemyHealth>();
+        health = GetComponent<EnemyHealth>();
         playerHealth = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
     }
     void Update()

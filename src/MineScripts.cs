@@ -28,8 +28,8 @@ public class MineScripts : MonoBehaviour
                 Rigidbody rig = hit.GetComponent<Rigidbody>();
                 if (rig != null)
                     rig.AddExplosionForce(800f, transform.position, 60f); 
-                if (hit.transform.GetComponent<EaemyHealth>() != null)
-                    hit.transform.GetComponent<EaemyHealth>().BeDamage(150,new Vector3(0,0,0));
+                if (hit.transform.GetComponent<EnemyHealth>() != null)
+                    hit.transform.GetComponent<EnemyHealth>().BeDamage(150,new Vector3(0,0,0));
             }
 
             Destroy(this.gameObject);

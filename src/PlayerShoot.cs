@@ -84,7 +84,7 @@ public class PlayerShoot : MonoBehaviour {
             //hit enemy
             if (hit.collider.tag == "Enemy")
             {
-                hit.collider.GetComponent<EaemyHealth>().
+                hit.collider.GetComponent<EnemyHealth>().
                     BeDamage(Attack, hit.point);
             }
 

@@ -8,7 +8,7 @@ public class EnemyTests : GameTest {
 	[Fact]
 	public void HitDeathScoreDropAndSinkingOfAnEnemy() {
 		GameObject enemy = Spawn(Scenes.Level(), new Vector3(0, 1, 10));
-		EaemyHealth health = enemy.GetComponent<EaemyHealth>();
+		EnemyHealth health = enemy.GetComponent<EnemyHealth>();
 		Engine.Step();
 		UnityEngine.Random.InitState(1);
 		health.BeDamage(40, new Vector3(0, 1, 9));
@@ -157,8 +157,8 @@ public class EnemyTests : GameTest {
 		crate.transform.position = new Vector3(3, 1, 5);
 		crate.gameObject.AddComponent<BoxCollider>();
 		Engine.Step();
-		EaemyHealth near = Spawn(level, new Vector3(0, 1, 6)).GetComponent<EaemyHealth>();
-		EaemyHealth far = Spawn(level, new Vector3(0, 1, 14)).GetComponent<EaemyHealth>();
+		EnemyHealth near = Spawn(level, new Vector3(0, 1, 6)).GetComponent<EnemyHealth>();
+		EnemyHealth far = Spawn(level, new Vector3(0, 1, 14)).GetComponent<EnemyHealth>();
 		rock.position = new Vector3(-40, 1, 0);
 		Engine.Step();
 		Assert.Equal(-50, near.presenthp);
@@ -173,7 +173,7 @@ public class EnemyTests : GameTest {
 	[Fact]
 	public void PlayerPicksUpTheSpinningItemIntoTheKnapsack() {
 		EndlessManager level = Scenes.Level();
-		GameObject item = Object.Instantiate(level.Enemy[0].GetComponent<EaemyHealth>().DropItem, new Vector3(3, 1, 0), Quaternion.identity);
+		GameObject item = Object.Instantiate(level.Enemy[0].GetComponent<EnemyHealth>().DropItem, new Vector3(3, 1, 0), Quaternion.identity);
 		item.GetComponent<TriggerItem>().GetID(7);
 		Engine.Run(1);
 		Assert.InRange(item.transform.forward.x, 0.33f, 0.35f);

@@ -26,7 +26,7 @@ public class PlayerTests : GameTest {
 
 	[Fact]
 	public void FireButtonShootsAtMostEvery04SecondsAndDamagesTheEnemyHit() {
-		EaemyHealth enemy = Spawn(Scenes.Level(), new Vector3(0, 1, 1.4f)).GetComponent<EaemyHealth>();
+		EnemyHealth enemy = Spawn(Scenes.Level(), new Vector3(0, 1, 1.4f)).GetComponent<EnemyHealth>();
 		Engine.Run(0.5f);
 		Click(Scenes.FireButton);
 		GameObject gun = GameObject.Find("Gun");

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class EaemyHealth : MonoBehaviour {
+public class EnemyHealth : MonoBehaviour {
 
     public float Hp = 100;
     public float presenthp = 100;
