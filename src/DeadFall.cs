@@ -15,9 +15,9 @@ public class DeadFall : MonoBehaviour {
         if (anim.GetBool("IsDeath"))
         {
             enabled = false;
-            int a = Random.Range(0, 299);
+            int roll = Random.Range(0, 299);
 
-            if (a == 0)
+            if (roll == 0)
             {
                 VictoryText.text = "掉落神器，获得游戏胜利";
                 Invoke("LoadScene", 3);

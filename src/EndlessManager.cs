@@ -8,7 +8,7 @@ public class EndlessManager : MonoBehaviour {
     Text HintText;
     public Transform[] SpawnPoint;
     public GameObject[] Enemy;
-    bool a;
+    bool clicked;
     bool StartGame;
     float timer =5;
     public float spawnTime = 3;
@@ -43,9 +43,9 @@ public class EndlessManager : MonoBehaviour {
 
         if (StartGame) return;
 
-        if(Input.GetMouseButtonDown(0)){a=true;}
+        if(Input.GetMouseButtonDown(0)){clicked=true;}
 
-        if (a)
+        if (clicked)
         {
             if (timer>=0)
             {
@@ -60,7 +60,7 @@ public class EndlessManager : MonoBehaviour {
             }
         }
 
-        if (!a)
+        if (!clicked)
         {
             HintText.text = "点击屏幕开始游戏。";
         }

@@ -71,13 +71,13 @@ public class EnemyHealth : MonoBehaviour {
     //掉落物
     public virtual void ItemFall()
     {
-        int a = Random.Range(0, 3);
-        if (a==0)
+        int roll = Random.Range(0, 3);
+        if (roll==0)
          {
-            int b = Random.Range(3, 15);           
-            GameObject g = Instantiate(DropItem, transform.position + new Vector3(0, 0.5f, 0), transform.rotation);
-            g.GetComponent<MeshRenderer>().material.mainTexture= Resources.Load<Texture>(InventoryManager.Instance.GetItemById(b).Sprite);
-            g.GetComponent<TriggerItem>().GetID(b);
+            int id = Random.Range(3, 15);           
+            GameObject item = Instantiate(DropItem, transform.position + new Vector3(0, 0.5f, 0), transform.rotation);
+            item.GetComponent<MeshRenderer>().material.mainTexture= Resources.Load<Texture>(InventoryManager.Instance.GetItemById(id).Sprite);
+            item.GetComponent<TriggerItem>().GetID(id);
         }
     }
 

@@ -7,7 +7,7 @@ public class JszManager : MonoBehaviour {
     Text HintText;
     public Transform[] SpawnPoint;
     public GameObject[] Enemy;
-    bool a;
+    bool clicked;
     bool StartGame;
     float timer = 5;
     public float spawnTime = 6;
@@ -43,9 +43,9 @@ public class JszManager : MonoBehaviour {
 
         if (StartGame) return;
 
-        if(Input.GetMouseButtonDown(0)){a=true;}
+        if(Input.GetMouseButtonDown(0)){clicked=true;}
 
-        if (a)
+        if (clicked)
         {
             if (timer>=0)
             {
@@ -60,7 +60,7 @@ public class JszManager : MonoBehaviour {
             }
         }
 
-        if (!a)
+        if (!clicked)
         {
             HintText.text = "点击屏幕开始游戏。";
         }

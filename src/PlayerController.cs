@@ -6,13 +6,13 @@ public class PlayerController : MonoBehaviour {
     public float MoveSpeed = 1;
     Rigidbody _playerRig;
     Animator _playerAnim;
-    int groundLayerIndex = -1;
+    int groundLayerMask = -1;
 
 	// Use this for initialization
 	void Start () {
         _playerRig = GetComponent<Rigidbody>();
         _playerAnim = GetComponent<Animator>();
-        groundLayerIndex = LayerMask.GetMask("Ground");
+        groundLayerMask = LayerMask.GetMask("Ground");
     }
 	
 	void Update () {
@@ -22,7 +22,7 @@ public class PlayerController : MonoBehaviour {
             {
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-                if (Physics.Raycast(ray, out RaycastHit hit, 200, groundLayerIndex))
+                if (Physics.Raycast(ray, out RaycastHit hit, 200, groundLayerMask))
                 {
                     Vector3 objPosition = hit.point;
                     transform.LookAt(objPosition);
