@@ -13,7 +13,7 @@ public class CloseSpawn : MonoBehaviour
 	
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag=="Player")
+        if (other.tag==Tags.Player)
         {
             spawn.enabled = false;
         }

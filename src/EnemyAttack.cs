@@ -12,7 +12,7 @@ public class EnemyAttack : MonoBehaviour {
     void Start () {
         anim = GetComponent<Animator>();
         health = GetComponent<EnemyHealth>();
-        playerHealth = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
+        playerHealth = GameObject.FindGameObjectWithTag(Tags.Player).GetComponent<PlayerHealth>();
     }
     void Update()
     {
@@ -29,7 +29,7 @@ public class EnemyAttack : MonoBehaviour {
     /// <param name="other"></param>
     public void OnTriggerStay(Collider other)
     {
-        if (other.tag=="Player"&&health.Hp>0)
+        if (other.tag==Tags.Player&&health.Hp>0)
         {
             anim.SetBool("IsAttack",true);
             timer += Time.deltaTime;

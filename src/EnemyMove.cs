@@ -13,7 +13,7 @@ public class EnemyMove : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-        player = GameObject.FindGameObjectWithTag("Player").transform;
+        player = GameObject.FindGameObjectWithTag(Tags.Player).transform;
 	}
 
     void Update()

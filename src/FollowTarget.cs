@@ -6,7 +6,7 @@ public class FollowTarget : MonoBehaviour {
     public float Smoothing = 5; 
     // Use this for initialization
     void Start () {
-        Target = GameObject.FindGameObjectWithTag("Player").transform;
+        Target = GameObject.FindGameObjectWithTag(Tags.Player).transform;
     }
 	
 	// Update is called once per frame

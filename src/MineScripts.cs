@@ -15,7 +15,7 @@ public class MineScripts : MonoBehaviour
     }
     private void OnTriggerEnter(Collider e)
     {
-        if(e.gameObject.tag == "Enemy")
+        if(e.gameObject.tag == Tags.Enemy)
         {
             GameObject obj = Instantiate(particle, transform.position, transform.rotation);
             obj.GetComponent<ParticleSystem>().Play();
@@ -23,13 +23,13 @@ public class MineScripts : MonoBehaviour
             Collider[] cols = Physics.OverlapSphere(transform.position, 6f);
             foreach (Collider hit in cols)
             {
-                if (hit.gameObject.tag == "Player" || hit.gameObject.tag == "Mine")
+                if (hit.gameObject.tag == Tags.Player || hit.gameObject.tag == "Mine")
                     continue;
                 Rigidbody rig = hit.GetComponent<Rigidbody>();
                 if (rig != null)
                     rig.AddExplosionForce(800f, transform.position, 60f); 
                 if (hit.transform.GetComponent<EnemyHealth>() != null)
-                    hit.transform.GetComponent<EnemyHealth>().BeDamage(150,new Vector3(0,0,0));
+                    hit.transform.GetComponent<EnemyHealth>().BeDamage(150,Vector3.zero);
             }
 
             Destroy(this.gameObject);

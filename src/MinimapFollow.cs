@@ -5,7 +5,7 @@ public class MinimapFollow : MonoBehaviour {
     Transform _playerTf;
     // Use this for initialization
     void Start () {
-        _playerTf = GameObject.FindWithTag("Player").transform;
+        _playerTf = GameObject.FindWithTag(Tags.Player).transform;
     }
 	
 	// Update is called once per frame

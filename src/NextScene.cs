@@ -4,7 +4,7 @@ public class NextScene : MonoBehaviour {
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag != "Player") return;
+        if (other.tag != Tags.Player) return;
         SceneManager.LoadScene(3);
     }
 }

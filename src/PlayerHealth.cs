@@ -25,7 +25,7 @@ public class PlayerHealth : MonoBehaviour {
     void Awake () {
 
         deathAnim = GetComponent<Animation>();
-        bodyRenderer = GameObject.FindGameObjectWithTag("Playerbody").GetComponent<SkinnedMeshRenderer>();
+        bodyRenderer = GameObject.FindGameObjectWithTag(Tags.Playerbody).GetComponent<SkinnedMeshRenderer>();
         audioSource = GetComponent<AudioSource>();
         playerShoot = GetComponentInChildren<PlayerShoot>();
         eb = GameObject.Find("New button").GetComponent<EasyButton>();

@@ -17,7 +17,7 @@ public class PlayerShoot : MonoBehaviour {
 
         gunParticle = GetComponentInChildren<ParticleSystem>();
         lineRenderer = GetComponent<LineRenderer>();
-        shootAnim = GameObject.FindGameObjectWithTag("Player").GetComponent<Animation>();
+        shootAnim = GameObject.FindGameObjectWithTag(Tags.Player).GetComponent<Animation>();
 
     }
 
@@ -82,7 +82,7 @@ public class PlayerShoot : MonoBehaviour {
         {
             lineRenderer.SetPosition(1, hit.point);
             //hit enemy
-            if (hit.collider.tag == "Enemy")
+            if (hit.collider.tag == Tags.Enemy)
             {
                 hit.collider.GetComponent<EnemyHealth>().
                     BeDamage(Attack, hit.point);

@@ -22,7 +22,7 @@ public class Spawn : MonoBehaviour {
     // 离开触发器时触发
     private void OnTriggerExit(Collider other)
     {
-        if (other.tag=="Player")
+        if (other.tag==Tags.Player)
         {
             SpawnSwitch = true;
         }

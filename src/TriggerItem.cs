@@ -11,7 +11,7 @@ public class TriggerItem : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player")
+        if (other.tag == Tags.Player)
         {
             //将道具的Id传给背包系统
             Knapsack.Instance.StoreItem(Id);

@@ -12,7 +12,7 @@ public class VictoryGames : MonoBehaviour {
     /// <param name="other"></param>
     void OnTriggerEnter(Collider other)
     {
-        if (other.tag != "Player") return;
+        if (other.tag != Tags.Player) return;
         VictoryText.enabled = true;
         Invoke("LoadScene", 3);
     }

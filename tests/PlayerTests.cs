@@ -118,7 +118,7 @@ public class PlayerTests : GameTest {
 		Engine.Step();
 		Assert.Equal(new Vector2(50, 100), knob.anchoredPosition);
 		events.pointerOverGameObject = false;
-		Input.mousePosition = new Vector3(0, 0, 0);
+		Input.mousePosition = Vector3.zero;
 		Engine.Step();
 		Assert.Equal(new Vector2(50, 100), knob.anchoredPosition);
 		Input.SetMouseButton(false);
