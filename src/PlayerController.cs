@@ -24,8 +24,7 @@ public class PlayerController : MonoBehaviour {
 
                 if (Physics.Raycast(ray, out RaycastHit hit, 200, groundLayerMask))
                 {
-                    Vector3 objPosition = hit.point;
-                    transform.LookAt(objPosition);
+                    transform.LookAt(hit.point);
                 }
             }         
         }

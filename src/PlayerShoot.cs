@@ -73,7 +73,6 @@ public class PlayerShoot : MonoBehaviour {
         lineRenderer.enabled = true;
         //origin point
         lineRenderer.SetPosition(0, transform.position);
-        lineRenderer.SetPosition(0, transform.position);
         //shoot ray
         Ray ray = new Ray(transform.position, transform.forward);
         RaycastHit hit;
